@@ -1,0 +1,9 @@
+namespace ElmeTro.WorkLog.BLL
+{
+    public class AlarmTask
+    {
+        public AlarmTask()
+        {           
+        }
+    }
+}
