@@ -10,7 +10,7 @@ namespace ElmeTro.WorkLog
 	/// </summary>
 	public class FrmSetting : System.Windows.Forms.Form
 	{
-		private ElmeTro.WinControl.MonthCcntrol monthCcntrol1;
+		private ElmeTro.WinControl.MonthCalendarControl monthCcntrol1;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -44,7 +44,7 @@ namespace ElmeTro.WorkLog
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.monthCcntrol1 = new ElmeTro.WinControl.MonthCcntrol();
+			this.monthCcntrol1 = new ElmeTro.WinControl.MonthCalendarControl();
 			this.SuspendLayout();
 			// 
 			// monthCcntrol1
