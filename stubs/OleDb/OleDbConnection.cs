@@ -1,0 +1,47 @@
+// 代替品: System.Data.OleDb.OleDbConnection (Jet/Access 的 OLE DB 提供程序在 Mono 下不可用).
+// 连接串的 Data Source 是 SQLite 数据库文件 (相对路径在程序目录下), 由 Mono.Data.Sqlite 打开.
+using System.Data.Common;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace System.Data.OleDb
+{
+    public class OleDbConnection
+    {
+        internal SqliteConnection Inner = new SqliteConnection();
+
+        public OleDbConnection()
+        {
+        }
+
+        public OleDbConnection(string _ConnectionString)
+        {
+            DbConnectionStringBuilder vBuilder = new DbConnectionStringBuilder();
+            vBuilder.ConnectionString = _ConnectionString;
+            string vFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, (string)vBuilder["Data Source"]);
+            Inner.ConnectionString = "Data Source=" + vFile;
+        }
+
+        public ConnectionState State
+        {
+            get { return Inner.State; }
+        }
+
+        public void Open()
+        {
+            try
+            {
+                Inner.Open();
+            }
+            catch (SqliteException ex)
+            {
+                throw new OleDbException(ex.Message, ex);
+            }
+        }
+
+        public void Close()
+        {
+            Inner.Close();
+        }
+    }
+}
