@@ -2045,7 +2045,7 @@ namespace ElmeTro.WorkLog
         {
             try
             {
-                soundPlayer = new SoundPlayer("Sound\\chimes.wav");
+                soundPlayer = new SoundPlayer(Path.Combine("Sound", "chimes.wav"));
             }
             catch
             {
@@ -2205,7 +2205,7 @@ namespace ElmeTro.WorkLog
                 txtCaption.ForeColor = Color.Blue;
                 txtDate.Text = m_Task.Date.ToString("");
                 txtTaskPercent.Text = m_Task.TaskPercent.ToString();
-                cmbTaskType.SelectedValue = m_Task.TaskType.ToString();
+                cmbTaskType.SelectedValue = m_Task.TaskType;
                 txtRes.Text = _Task.Res;
                 dtpReckonDate.Value = m_Task.TaskReckonDate;
                 chkAlarm.Checked = m_Task.IsAlarm;
@@ -2240,6 +2240,7 @@ namespace ElmeTro.WorkLog
             {
                 ClearTaskInfo();
                 AddNewTask();
+                GetTaskSub(0);
                 return;
             }
             InitTaskForWorkTree(TaskList, _dt);
@@ -2261,12 +2262,12 @@ namespace ElmeTro.WorkLog
             try
             {
                 string Nowpath = Directory.GetCurrentDirectory();
-                string DataDir = "\\Data";
+                string DataDir = Path.DirectorySeparatorChar + "Data";
                 if (!Directory.Exists(Nowpath + DataDir))
                 {
                     Directory.CreateDirectory(Nowpath + DataDir);
                 }
-                string Tmppath = DataDir + "\\" + p_FileName;
+                string Tmppath = DataDir + Path.DirectorySeparatorChar + p_FileName;
                 string rtfpath = Nowpath + Tmppath;
                 rchContent.SelectAll();
                 if (rchContent.SelectionType.ToString().Contains(RichTextBoxSelectionTypes.Object.ToString()))
@@ -2436,7 +2437,7 @@ namespace ElmeTro.WorkLog
                     {
                         SaveTask();
                         btn_Save_Click(null, null);
-                        InitForm(this.monthcal.SelectionStart,false);
+                        InitForm(this.monthcal.SelectionStart,true);
                     }
 					break;
                 case 3: //SelectAllData
@@ -2524,7 +2525,7 @@ namespace ElmeTro.WorkLog
 
         private void mi_Export_Click(object sender, System.EventArgs e)
         {
-            string Fpath = @"Export\"+this.m_Task.TaskCaption+this.m_Task.TaskDate.ToString("yyyyMMdd")+".txt";
+            string Fpath = "Export" + Path.DirectorySeparatorChar + this.m_Task.TaskCaption+this.m_Task.TaskDate.ToString("yyyyMMdd")+".txt";
             StreamWriter sw= File.CreateText(Fpath);
             sw.WriteLine(this.m_Task.TaskCaption);
             sw.WriteLine(this.m_Task.TaskDate.ToString("yyyy-MM-dd"));
