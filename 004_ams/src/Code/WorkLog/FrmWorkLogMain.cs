@@ -402,6 +402,7 @@ namespace ElmeTro.WorkLog
             // 
             this.miFileExit.Index = 7;
             this.miFileExit.Text = "退出(&X)";
+            this.miFileExit.Click += new System.EventHandler(this.menuItem1_Click);
             // 
             // miEdit
             // 
@@ -472,6 +473,7 @@ namespace ElmeTro.WorkLog
             // 
             this.miToolOption.Index = 0;
             this.miToolOption.Text = "选项(&O)";
+            this.miToolOption.Click += new System.EventHandler(this.miToolOption_Click);
             // 
             // miHelp
             // 
@@ -2492,12 +2494,19 @@ namespace ElmeTro.WorkLog
 			Fta.Show();				
 		}
 
+		private void miToolOption_Click(object sender, System.EventArgs e)
+		{
+			FrmSetting Fts = new FrmSetting();
+			Fts.Show();
+		}
+
 		private void menuItem1_Click(object sender, System.EventArgs e)
 		{
 			DialogResult dr;
 			dr = MessageBox.Show("如果现在退出，有些任务将无法执行，是否退出？","WorkLog 1.0 -- ElmeTro",MessageBoxButtons.OKCancel,System.Windows.Forms.MessageBoxIcon.Question);
 			if (dr == DialogResult.OK)
 			{
+				this.Closing -= new System.ComponentModel.CancelEventHandler(this.frmWorkLogMain_Closing);
 				Application.Exit();
 			}
         }
@@ -2817,7 +2826,14 @@ namespace ElmeTro.WorkLog
 
         private void btn_insertorderedlist_Click(object sender, System.EventArgs e)
         {
-
+            //给选中的各行加编号 "1. ", "2. ", ...
+            int FirstLine = rchContent.GetLineFromCharIndex(rchContent.SelectionStart);
+            int LastLine = rchContent.GetLineFromCharIndex(rchContent.SelectionStart + rchContent.SelectionLength);
+            for (int i = FirstLine; i <= LastLine; i++)
+            {
+                rchContent.Select(rchContent.GetFirstCharIndexFromLine(i), 0);
+                rchContent.SelectedText = (i - FirstLine + 1).ToString() + ". ";
+            }
         }
 
         private void btn_insertunorderedlist_Click(object sender, System.EventArgs e)
