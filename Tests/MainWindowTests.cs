@@ -218,7 +218,7 @@ namespace ElmeTro.WorkLog.Tests
         }
 
         [Fact]
-        public void ReminderTurnsTheCompleteDateIntoAnAlarmThatIsKeptAfterSaving()
+        public void ReminderIsSavedThenOkSnoozesFiveMinutesAndCancelDropsIt()
         {
             using (MainForm vMain = new MainForm())
             {
@@ -237,6 +237,15 @@ namespace ElmeTro.WorkLog.Tests
                 Assert.Equal(vTime, vAlarms[0].TaskCompleteDate);
                 vMain.Call("SetAlarm");
                 Assert.Single(vAlarms);
+
+                DateTime vDue = DateTime.Today.AddHours(DateTime.Now.Hour);
+                vAlarms[0].TaskCompleteDate = vDue;
+                string vMessage = MainForm.Answer(delegate { vMain.Call("SetAlarm"); }, MainForm.Press(DialogResult.OK));
+                Assert.Equal("[普通任务] 开会,是否5分钟后再提示?", vMessage);
+                Assert.Equal(vDue.AddMinutes(5), vAlarms[0].TaskCompleteDate);
+                vAlarms[0].TaskCompleteDate = vDue;
+                MainForm.Answer(delegate { vMain.Call("SetAlarm"); }, MainForm.Press(DialogResult.Cancel));
+                Assert.Empty(vAlarms);
             }
         }
 
