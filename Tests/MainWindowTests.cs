@@ -102,6 +102,9 @@ namespace ElmeTro.WorkLog.Tests
             MainForm.AddTask("旧标题", m_Today, 7, 0);
             using (MainForm vMain = new MainForm())
             {
+                vMain.Get<TextBox>("txtCaption").Text = "";
+                Assert.Equal("标题不能为空,请输入!", MainForm.Answer(delegate { vMain.Click("miFileSave_Click"); }, MainForm.Press(DialogResult.OK), MainForm.Press(DialogResult.OK)));
+                Assert.Equal("旧标题", SavedTask()["TaskCaption"]);
                 vMain.Get<TextBox>("txtCaption").Text = "新标题";
                 vMain.Click("miFileSave_Click");
                 Assert.Equal("新标题", SavedTask()["TaskCaption"]);
@@ -229,16 +232,18 @@ namespace ElmeTro.WorkLog.Tests
                 vAlarm.Checked = true;
                 Assert.True(vWhen.Enabled);
                 Assert.Equal("提配时间：", vMain.Get<Label>("lblCompleteDate").Text);
-                DateTime vTime = m_Today.AddDays(1).AddHours(23).AddMinutes(59);
+                DateTime vTime = m_Today.AddDays(1);
                 vWhen.Text = vTime.ToString();
                 vMain.Toolbar("toolBarSave");
                 IList<TaskInfo> vAlarms = vMain.Get<IList<TaskInfo>>("TaskAlarmList");
                 Assert.Equal("开会", vAlarms[0].TaskCaption);
                 Assert.Equal(vTime, vAlarms[0].TaskCompleteDate);
-                vMain.Call("SetAlarm");
+                vMain.Click("miFileOpen_Click");
+                Assert.Single(vAlarms);
+                Assert.Null(MainForm.Answer(delegate { vMain.Call("SetAlarm"); }, MainForm.Press(DialogResult.Cancel)));
                 Assert.Single(vAlarms);
 
-                DateTime vDue = DateTime.Today.AddHours(DateTime.Now.Hour);
+                DateTime vDue = DateTime.Today.AddHours(DateTime.Now.Hour).AddMinutes(-1);
                 vAlarms[0].TaskCompleteDate = vDue;
                 string vMessage = MainForm.Answer(delegate { vMain.Call("SetAlarm"); }, MainForm.Press(DialogResult.OK));
                 Assert.Equal("[普通任务] 开会,是否5分钟后再提示?", vMessage);

@@ -81,15 +81,20 @@ namespace ElmeTro.WorkLog.Tests
         [Fact]
         public void ExportWritesTheShownTaskAndImportReadsItBack()
         {
-            ElmeTro.WorkLog.Modal.TaskInfo vTask = MainForm.AddTask("导出", new DateTime(2026, 3, 5), 1, 0.5f);
+            ElmeTro.WorkLog.Modal.TaskInfo vTask = MainForm.AddTask("导出", new DateTime(2026, 3, 5), 1, 1);
             vTask.TaskNo = 1;
             vTask.Res = "纸";
             new Task().UpdateTask(vTask);
             using (MainForm vMain = new MainForm())
             {
+                if (Directory.Exists("Export"))
+                {
+                    Directory.Delete("Export", true);
+                }
+                Assert.Null(MainForm.Answer(delegate { vMain.Toolbar("toolBarExport"); }, MainForm.Press(DialogResult.OK)));
+                Assert.False(Directory.Exists("Export"));
                 vMain.Call("monthcal_DateSelected", vMain.Get<MonthCalendarControl>("monthcal"), new DateRangeEventArgs(new DateTime(2026, 3, 5), new DateTime(2026, 3, 5)));
                 vMain.Get<RichTextBox>("rchContent").Text = "line one\nline two";
-                Directory.CreateDirectory("Export");
                 string vFile = Path.Combine("Export", "导出20260305.txt");
                 File.Delete(vFile);
                 string vMessage = MainForm.Answer(delegate { vMain.Toolbar("toolBarExport"); }, MainForm.Press(DialogResult.OK));

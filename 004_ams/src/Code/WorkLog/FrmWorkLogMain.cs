@@ -2185,6 +2185,7 @@ namespace ElmeTro.WorkLog
 				{
 					if(m_Now.CompareTo(ti.TaskCompleteDate) < 0)
 					{
+						((List<TaskInfo>)TaskAlarmList).RemoveAll(delegate(TaskInfo tai) { return tai.TaskNo == ti.TaskNo; }); //重新载入时换掉同一任务原来的提醒
 						TaskAlarmList.Add(ti);
 					}
 				}
@@ -2328,22 +2329,19 @@ namespace ElmeTro.WorkLog
             foreach (TaskInfo ti in TaskAlarmList)
             {
                 DateTime Now = DateTime.Now;
-                if (Now.Hour >= ti.TaskCompleteDate.Hour)
+                if (Now >= ti.TaskCompleteDate)
                 {
-                    if (DateTime.Now.Minute >= ti.TaskCompleteDate.Minute)
+                    SoundPlay(10);
+                    dr = MessageBox.Show("[" + ti.TaskTypeName + "] " + ti.TaskCaption + ",是否5分钟后再提示?", "任务提醒 -- WorkLog", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question);
+                    if (dr == DialogResult.OK)
                     {
-                        SoundPlay(10);
-                        dr = MessageBox.Show("[" + ti.TaskTypeName + "] " + ti.TaskCaption + ",是否5分钟后再提示?", "任务提醒 -- WorkLog", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question);
-                        if (dr == DialogResult.OK)
-                        {
-                            ti.TaskCompleteDate = ti.TaskCompleteDate.AddMinutes(5);
-                            BindTaskInfo(ti);
-                        }
-                        else
-                        {
-                            TaskAlarmList.Remove(ti);
-                            break;
-                        }
+                        ti.TaskCompleteDate = ti.TaskCompleteDate.AddMinutes(5);
+                        BindTaskInfo(ti);
+                    }
+                    else
+                    {
+                        TaskAlarmList.Remove(ti);
+                        break;
                     }
                 }
                 if (TaskAlarmList.Count <= 0)
@@ -2484,6 +2482,12 @@ namespace ElmeTro.WorkLog
 
 		private void miFileSave_Click(object sender, System.EventArgs e)
 		{
+          string tmpstr = IsInvalid();
+          if (tmpstr != "y")
+          {
+              MessageBox.Show(tmpstr, "提醒", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+              return;
+          }
 		  SaveTask();
           btn_Save_Click(this, e);
 		}
@@ -2534,6 +2538,11 @@ namespace ElmeTro.WorkLog
 
         private void mi_Export_Click(object sender, System.EventArgs e)
         {
+            if (this.m_Task == null)
+            {
+                return;
+            }
+            Directory.CreateDirectory("Export");
             string Fpath = "Export" + Path.DirectorySeparatorChar + this.m_Task.TaskCaption+this.m_Task.TaskDate.ToString("yyyyMMdd")+".txt";
             StreamWriter sw= File.CreateText(Fpath);
             sw.WriteLine(this.m_Task.TaskCaption);
@@ -2845,15 +2854,15 @@ namespace ElmeTro.WorkLog
 
         private void btn_outdent_Click(object sender, System.EventArgs e)
         {
-            //增加缩进,右移 
-            this.rchContent.SelectionIndent += 8;
+            //减少缩进，左移
+            this.rchContent.SelectionIndent -= 8;
             this.rchContent.SelectionHangingIndent = -16;
         }
 
         private void btn_Indent_Click(object sender, System.EventArgs e)
         {
-            //减少缩进，左移
-            this.rchContent.SelectionIndent -= 8;
+            //增加缩进,右移 
+            this.rchContent.SelectionIndent += 8;
             this.rchContent.SelectionHangingIndent = -18;
         }
 	}
