@@ -38,6 +38,10 @@ namespace ElmeTro.WorkLog.Tests
             Assert.Equal(1, vTask.AddTask(NewTask("甲", vDay, vDay, 0)));
             Assert.Equal(1, vTask.GetCount());
             Assert.Equal(new DateTime[] { vDay }, vTask.GetDates());
+            int vOpenFiles = System.IO.Directory.GetFileSystemEntries("/proc/self/fd").Length;
+            vTask.GetDates();
+            vTask.GetDates();
+            Assert.InRange(System.IO.Directory.GetFileSystemEntries("/proc/self/fd").Length, 0, vOpenFiles);
             TaskInfo vRead = vTask.GetTasksByDay(vDay)[0];
             Assert.Equal("甲", vRead.TaskCaption);
             Assert.Equal("普通任务", vRead.TaskTypeName);
@@ -110,6 +114,7 @@ namespace ElmeTro.WorkLog.Tests
             vInfo.TypeName = "会议";
             vInfo.TypeColor = "Red";
             vInfo.PassWord = "";
+            Assert.True(vInfo.IsValid());
             Assert.Equal(1, vType.AddTaskTypeType(vInfo));
             Assert.Equal(6, vType.GetCount());
             vInfo.TypeName = "例会";
@@ -124,6 +129,7 @@ namespace ElmeTro.WorkLog.Tests
             Assert.Equal(5, vType.GetCount());
 
             vInfo.TypeName = "";
+            Assert.False(vInfo.IsValid());
             Assert.Equal(0, vType.AddTaskTypeType(vInfo));
             Assert.False(vType.UpdateTaskType(vInfo));
             Assert.Null(vType.GetTaskType(0));

@@ -14,6 +14,7 @@ namespace System.Data.OleDb
         public OleDbCommand(string _Sql, OleDbConnection _Conn)
         {
             m_Command = new SqliteCommand(ToSqlite(_Sql), _Conn.Inner);
+            _Conn.Commands.Add(m_Command);
         }
 
         public int ExecuteNonQuery()

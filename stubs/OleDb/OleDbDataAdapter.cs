@@ -10,6 +10,7 @@ namespace System.Data.OleDb
         public OleDbDataAdapter(string _Sql, OleDbConnection _Conn)
         {
             Inner = new SqliteDataAdapter(OleDbCommand.ToSqlite(_Sql), _Conn.Inner);
+            _Conn.Commands.Add(Inner.SelectCommand);
         }
 
         public int Fill(DataSet _DataSet, string _SrcTable)

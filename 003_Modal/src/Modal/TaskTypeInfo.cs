@@ -14,13 +14,13 @@ namespace ElmeTro.WorkLog.Modal
         public bool IsValid()
         {
             if (TypeNO <= 0) {
-                return true;
+                return false;
             }
             if (TypeName == null || TypeName.Length <= 0) {
-                return true;
+                return false;
             }
 
-            return false;
+            return true;
         }
     }
     #endregion

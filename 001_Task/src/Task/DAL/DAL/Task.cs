@@ -103,6 +103,13 @@ namespace ElmeTro.WorkLog.DAL
             {
                 throw new Exception(ex.Message);
             }
+            finally
+            {
+                if (vConn.State != System.Data.ConnectionState.Closed)
+                {
+                    vConn.Close();
+                }
+            }
             return vList;
         }
         #endregion

@@ -35,7 +35,7 @@ namespace ElmeTro.WorkLog.DAL
         ///</summary>
         public int AddTaskTypeType(TaskTypeInfo _TaskTypeInfo)
         {
-            if (_TaskTypeInfo.IsValid())
+            if (!_TaskTypeInfo.IsValid())
             {
                 return 0;
             }
@@ -220,7 +220,7 @@ namespace ElmeTro.WorkLog.DAL
         /// </summary>
         public bool UpdateTaskType(TaskTypeInfo _TaskTypeInfo)
         {
-            if (_TaskTypeInfo.IsValid())
+            if (!_TaskTypeInfo.IsValid())
             {
                 return false;
             }
