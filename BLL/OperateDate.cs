@@ -20,13 +20,13 @@ namespace ElmeTro.WorkLog.BLL
         /// <summary>
         /// 剪切数据
         /// </summary>
-        public void CutDate(object _o)
+        public void CutData(object _o)
         {
             Control _Control_TMP = (Control)_o;
             _Control_TMP.Focus();
             SendKeys.Send("^x");
         }
-        public void Pastedata(object _o)
+        public void PasteData(object _o)
         {
             Control _Control_TMP = (Control)_o;
             _Control_TMP.Focus();

@@ -48,7 +48,7 @@ namespace ElmeTro.WorkLog.Tests
 
                 vMain.Click("btn_Add_Click");
                 Assert.Equal(2, vRows.Count);
-                vMain.Click("btn_Cencle_Click");
+                vMain.Click("btn_Cancel_Click");
                 Assert.Single(vRows);
 
                 vRows[0]["TaskSubContent"] = "改过";
@@ -148,7 +148,7 @@ namespace ElmeTro.WorkLog.Tests
                 Assert.True(vContent.SelectionFont.Bold);
                 vMain.Click("btn_Italics_Click");
                 Assert.True(vContent.SelectionFont.Italic);
-                vMain.Click("btn_Unlines_Click");
+                vMain.Click("btn_Underline_Click");
                 Assert.True(vContent.SelectionFont.Underline);
                 vMain.Click("btn_Normal_Click");
                 Assert.Equal(System.Drawing.FontStyle.Regular, vContent.SelectionFont.Style);

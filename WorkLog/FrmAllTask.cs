@@ -122,37 +122,37 @@ namespace ElmeTro.WorkLog
 			DataGridTableStyle myDGTableStyle=new DataGridTableStyle();
 			myDGTableStyle.MappingName=_MappingName;
 		
-			DataGridColumnStyle cs_CategoryID=new DataGridTextBoxColumn();
-			cs_CategoryID.MappingName="TaskNO";
-			cs_CategoryID.HeaderText="序号";
-			cs_CategoryID.Width=50;
+			DataGridColumnStyle cs_TaskNO=new DataGridTextBoxColumn();
+			cs_TaskNO.MappingName="TaskNO";
+			cs_TaskNO.HeaderText="序号";
+			cs_TaskNO.Width=50;
 
-			DataGridColumnStyle cs_CategoryName=new DataGridTextBoxColumn();
-			cs_CategoryName.MappingName="TaskCaption";
-			cs_CategoryName.HeaderText="任务标题";
-			cs_CategoryName.Width=200;
+			DataGridColumnStyle cs_TaskCaption=new DataGridTextBoxColumn();
+			cs_TaskCaption.MappingName="TaskCaption";
+			cs_TaskCaption.HeaderText="任务标题";
+			cs_TaskCaption.Width=200;
 				
-			DataGridColumnStyle ds_TaskDate=new DataGridTextBoxColumn();
-			ds_TaskDate.MappingName="TaskDate";
-			ds_TaskDate.HeaderText="任务日期";
-			ds_TaskDate.Width=100;
+			DataGridColumnStyle cs_TaskDate=new DataGridTextBoxColumn();
+			cs_TaskDate.MappingName="TaskDate";
+			cs_TaskDate.HeaderText="任务日期";
+			cs_TaskDate.Width=100;
 
-			DataGridColumnStyle cs_Description=new DataGridTextBoxColumn();
-			cs_Description.MappingName="TaskContent";
-			cs_Description.HeaderText="任务";
-			cs_Description.Width=600;
+			DataGridColumnStyle cs_TaskContent=new DataGridTextBoxColumn();
+			cs_TaskContent.MappingName="TaskContent";
+			cs_TaskContent.HeaderText="任务";
+			cs_TaskContent.Width=600;
 
-			DataGridColumnStyle task_Percent=new DataGridTextBoxColumn();
-			task_Percent.MappingName="TaskPercent";
-			task_Percent.HeaderText="完成(%)";
-			task_Percent.Width=50;
+			DataGridColumnStyle cs_TaskPercent=new DataGridTextBoxColumn();
+			cs_TaskPercent.MappingName="TaskPercent";
+			cs_TaskPercent.HeaderText="完成(%)";
+			cs_TaskPercent.Width=50;
 
 					
-			myDGTableStyle.GridColumnStyles.Add(cs_CategoryID);
-			myDGTableStyle.GridColumnStyles.Add(ds_TaskDate);
-			myDGTableStyle.GridColumnStyles.Add(cs_CategoryName);
-			myDGTableStyle.GridColumnStyles.Add(task_Percent);
-			myDGTableStyle.GridColumnStyles.Add(cs_Description);	
+			myDGTableStyle.GridColumnStyles.Add(cs_TaskNO);
+			myDGTableStyle.GridColumnStyles.Add(cs_TaskDate);
+			myDGTableStyle.GridColumnStyles.Add(cs_TaskCaption);
+			myDGTableStyle.GridColumnStyles.Add(cs_TaskPercent);
+			myDGTableStyle.GridColumnStyles.Add(cs_TaskContent);	
 			
 			_dg.TableStyles.Add(myDGTableStyle);
 

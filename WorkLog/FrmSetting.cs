@@ -10,7 +10,7 @@ namespace ElmeTro.WorkLog
 	/// </summary>
 	public class FrmSetting : System.Windows.Forms.Form
 	{
-		private ElmeTro.WinControl.MonthCalendarControl monthCcntrol1;
+		private ElmeTro.WinControl.MonthCalendarControl monthCalendarControl1;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -44,21 +44,21 @@ namespace ElmeTro.WorkLog
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.monthCcntrol1 = new ElmeTro.WinControl.MonthCalendarControl();
+			this.monthCalendarControl1 = new ElmeTro.WinControl.MonthCalendarControl();
 			this.SuspendLayout();
 			// 
-			// monthCcntrol1
+			// monthCalendarControl1
 			// 
-			this.monthCcntrol1.Location = new System.Drawing.Point(8, 0);
-			this.monthCcntrol1.Name = "monthCcntrol1";
-			this.monthCcntrol1.Size = new System.Drawing.Size(280, 340);
-			this.monthCcntrol1.TabIndex = 0;
+			this.monthCalendarControl1.Location = new System.Drawing.Point(8, 0);
+			this.monthCalendarControl1.Name = "monthCalendarControl1";
+			this.monthCalendarControl1.Size = new System.Drawing.Size(280, 340);
+			this.monthCalendarControl1.TabIndex = 0;
 			// 
 			// FrmSetting
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.ClientSize = new System.Drawing.Size(504, 373);
-			this.Controls.Add(this.monthCcntrol1);
+			this.Controls.Add(this.monthCalendarControl1);
 			this.Name = "FrmSetting";
 			this.Text = "FrmSetting";
 			this.ResumeLayout(false);

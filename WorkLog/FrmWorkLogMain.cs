@@ -36,8 +36,8 @@ namespace ElmeTro.WorkLog
         private System.Windows.Forms.MenuItem miEdit;
         private System.Windows.Forms.MenuItem miEditCut;
         private System.Windows.Forms.MenuItem miEditCopy;
-        private System.Windows.Forms.MenuItem miEditParse;
-        private System.Windows.Forms.MenuItem miEditBraak;
+        private System.Windows.Forms.MenuItem miEditPaste;
+        private System.Windows.Forms.MenuItem miEditBreak;
         private System.Windows.Forms.MenuItem miEditAll;
         private System.Windows.Forms.MenuItem miHelp;
         private System.Windows.Forms.MenuItem miHelpAbout;
@@ -54,7 +54,7 @@ namespace ElmeTro.WorkLog
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox txtDate;
         private System.Windows.Forms.TextBox txtCompleteDate;
-        private System.Windows.Forms.Label lblRecionDate;
+        private System.Windows.Forms.Label lblReckonDate;
         private System.Windows.Forms.DateTimePicker dtpReckonDate;
         private System.Windows.Forms.Label lblRes;
         private System.Windows.Forms.TrackBar trbTaskPercent;
@@ -76,11 +76,11 @@ namespace ElmeTro.WorkLog
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ContextMenu TaskMenu;
         private System.Windows.Forms.MenuItem TaskMenuNew;
-        private System.Windows.Forms.MenuItem TaskMemuCoalition;
+        private System.Windows.Forms.MenuItem TaskMenuCoalition;
         private System.Windows.Forms.MenuItem TaskMenuDelete;
         private System.Windows.Forms.MenuItem TaskMenuMove;
         private System.Windows.Forms.MenuItem TaskMenuComplete;
-        private System.Windows.Forms.MenuItem TaskMenuReflash;
+        private System.Windows.Forms.MenuItem TaskMenuRefresh;
         private System.Windows.Forms.ToolBarButton toolBarCopy;
         private System.Windows.Forms.ToolBarButton toolBarCut;
         private System.Windows.Forms.ToolBarButton toolBarPaste;
@@ -119,10 +119,10 @@ namespace ElmeTro.WorkLog
         private System.Windows.Forms.TabPage tp_Content;
         private System.Windows.Forms.DataGrid dg_TaskSub;
         private System.Windows.Forms.DataGridTableStyle dgts_Tasksub;
-        private System.Windows.Forms.DataGridTextBoxColumn dgtc_TaskSub;
-        private System.Windows.Forms.DataGridTextBoxColumn dgtc_TaskSubDaie;
+        private System.Windows.Forms.DataGridTextBoxColumn dgtc_TaskSubCaption;
+        private System.Windows.Forms.DataGridTextBoxColumn dgtc_TaskSubDate;
         private System.Windows.Forms.DataGridTextBoxColumn dgtc_TaskSpanTime;
-        private System.Windows.Forms.DataGridTextBoxColumn dgtc_TaskContent;
+        private System.Windows.Forms.DataGridTextBoxColumn dgtc_TaskSubContent;
         private System.Windows.Forms.ImageList imgTask;
         private MonthCalendarControl monthcal;
         private ElmeTro.WinControl.NumberTextBox txtTaskPercent;
@@ -140,7 +140,7 @@ namespace ElmeTro.WorkLog
         private System.Windows.Forms.FontDialog font_Dialog;
         private System.Windows.Forms.Button btn_Font;
         private System.Windows.Forms.Button btn_AlignLeft;
-        private System.Windows.Forms.Button btn_Unlines;
+        private System.Windows.Forms.Button btn_Underline;
         private System.Windows.Forms.Button btn_Bold;
         private System.Windows.Forms.Button btn_Normal;
         private System.Windows.Forms.Button btn_Italics;
@@ -157,7 +157,7 @@ namespace ElmeTro.WorkLog
         private System.Windows.Forms.Button btn_outdent;
         private System.Windows.Forms.GroupBox gb_Option;
         private System.Windows.Forms.Button btn_Add;
-        private System.Windows.Forms.Button btn_Cencle;
+        private System.Windows.Forms.Button btn_Cancel;
         private System.Windows.Forms.Button btn_Save;
         private ColorDialog color_Dialog;
 
@@ -190,8 +190,8 @@ namespace ElmeTro.WorkLog
             this.menuItem3 = new System.Windows.Forms.MenuItem();
             this.miEditCopy = new System.Windows.Forms.MenuItem();
             this.miEditCut = new System.Windows.Forms.MenuItem();
-            this.miEditParse = new System.Windows.Forms.MenuItem();
-            this.miEditBraak = new System.Windows.Forms.MenuItem();
+            this.miEditPaste = new System.Windows.Forms.MenuItem();
+            this.miEditBreak = new System.Windows.Forms.MenuItem();
             this.miEditAll = new System.Windows.Forms.MenuItem();
             this.miTool = new System.Windows.Forms.MenuItem();
             this.miToolOption = new System.Windows.Forms.MenuItem();
@@ -230,8 +230,8 @@ namespace ElmeTro.WorkLog
             this.TaskMenuNew = new System.Windows.Forms.MenuItem();
             this.TaskMenuComplete = new System.Windows.Forms.MenuItem();
             this.TaskMenuMove = new System.Windows.Forms.MenuItem();
-            this.TaskMemuCoalition = new System.Windows.Forms.MenuItem();
-            this.TaskMenuReflash = new System.Windows.Forms.MenuItem();
+            this.TaskMenuCoalition = new System.Windows.Forms.MenuItem();
+            this.TaskMenuRefresh = new System.Windows.Forms.MenuItem();
             this.TaskMenuDelete = new System.Windows.Forms.MenuItem();
             this.imgTask = new System.Windows.Forms.ImageList(this.components);
             this.tp_Tree = new System.Windows.Forms.TabPage();
@@ -265,7 +265,7 @@ namespace ElmeTro.WorkLog
             this.btn_AlignRight = new System.Windows.Forms.Button();
             this.btn_outdent = new System.Windows.Forms.Button();
             this.btn_AlignLeft = new System.Windows.Forms.Button();
-            this.btn_Unlines = new System.Windows.Forms.Button();
+            this.btn_Underline = new System.Windows.Forms.Button();
             this.btn_Bold = new System.Windows.Forms.Button();
             this.btn_Normal = new System.Windows.Forms.Button();
             this.btn_Italics = new System.Windows.Forms.Button();
@@ -274,14 +274,14 @@ namespace ElmeTro.WorkLog
             this.tp_SubDataGrid = new System.Windows.Forms.TabPage();
             this.dg_TaskSub = new System.Windows.Forms.DataGrid();
             this.dgts_Tasksub = new System.Windows.Forms.DataGridTableStyle();
-            this.dgtc_TaskSub = new System.Windows.Forms.DataGridTextBoxColumn();
-            this.dgtc_TaskContent = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.dgtc_TaskSubCaption = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.dgtc_TaskSubContent = new System.Windows.Forms.DataGridTextBoxColumn();
             this.dgtc_TaskSubRes = new System.Windows.Forms.DataGridTextBoxColumn();
             this.dgtc_TaskSpanTime = new System.Windows.Forms.DataGridTextBoxColumn();
-            this.dgtc_TaskSubDaie = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.dgtc_TaskSubDate = new System.Windows.Forms.DataGridTextBoxColumn();
             this.gb_Option = new System.Windows.Forms.GroupBox();
             this.btn_Add = new System.Windows.Forms.Button();
-            this.btn_Cencle = new System.Windows.Forms.Button();
+            this.btn_Cancel = new System.Windows.Forms.Button();
             this.btn_Save = new System.Windows.Forms.Button();
             this.grpOption = new System.Windows.Forms.GroupBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
@@ -295,7 +295,7 @@ namespace ElmeTro.WorkLog
             this.label5 = new System.Windows.Forms.Label();
             this.txtCompleteDate = new System.Windows.Forms.TextBox();
             this.lblCompleteDate = new System.Windows.Forms.Label();
-            this.lblRecionDate = new System.Windows.Forms.Label();
+            this.lblReckonDate = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.cmbTaskType = new System.Windows.Forms.ComboBox();
             this.lblTaskType = new System.Windows.Forms.Label();
@@ -413,8 +413,8 @@ namespace ElmeTro.WorkLog
             this.menuItem3,
             this.miEditCopy,
             this.miEditCut,
-            this.miEditParse,
-            this.miEditBraak,
+            this.miEditPaste,
+            this.miEditBreak,
             this.miEditAll});
             this.miEdit.Text = "编辑(&E)";
             // 
@@ -445,16 +445,16 @@ namespace ElmeTro.WorkLog
             this.miEditCut.Text = "剪切(&T)";
             this.miEditCut.Click += new System.EventHandler(this.miEditCut_Click);
             // 
-            // miEditParse
+            // miEditPaste
             // 
-            this.miEditParse.Index = 5;
-            this.miEditParse.Text = "粘贴(&P)";
-            this.miEditParse.Click += new System.EventHandler(this.miEditParse_Click);
+            this.miEditPaste.Index = 5;
+            this.miEditPaste.Text = "粘贴(&P)";
+            this.miEditPaste.Click += new System.EventHandler(this.miEditPaste_Click);
             // 
-            // miEditBraak
+            // miEditBreak
             // 
-            this.miEditBraak.Index = 6;
-            this.miEditBraak.Text = "-";
+            this.miEditBreak.Index = 6;
+            this.miEditBreak.Text = "-";
             // 
             // miEditAll
             // 
@@ -779,8 +779,8 @@ namespace ElmeTro.WorkLog
             this.TaskMenuNew,
             this.TaskMenuComplete,
             this.TaskMenuMove,
-            this.TaskMemuCoalition,
-            this.TaskMenuReflash,
+            this.TaskMenuCoalition,
+            this.TaskMenuRefresh,
             this.TaskMenuDelete});
             // 
             // TaskMenuNew
@@ -799,16 +799,16 @@ namespace ElmeTro.WorkLog
             this.TaskMenuMove.Index = 2;
             this.TaskMenuMove.Text = "移动任务";
             // 
-            // TaskMemuCoalition
+            // TaskMenuCoalition
             // 
-            this.TaskMemuCoalition.Index = 3;
-            this.TaskMemuCoalition.Text = "合并任务";
+            this.TaskMenuCoalition.Index = 3;
+            this.TaskMenuCoalition.Text = "合并任务";
             // 
-            // TaskMenuReflash
+            // TaskMenuRefresh
             // 
-            this.TaskMenuReflash.Index = 4;
-            this.TaskMenuReflash.Shortcut = System.Windows.Forms.Shortcut.F5;
-            this.TaskMenuReflash.Text = "刷新";
+            this.TaskMenuRefresh.Index = 4;
+            this.TaskMenuRefresh.Shortcut = System.Windows.Forms.Shortcut.F5;
+            this.TaskMenuRefresh.Text = "刷新";
             // 
             // TaskMenuDelete
             // 
@@ -957,7 +957,7 @@ namespace ElmeTro.WorkLog
             // 
             this.EditMenuPaste.Index = 5;
             this.EditMenuPaste.Text = "粘贴(&P)";
-            this.EditMenuPaste.Click += new System.EventHandler(this.miEditParse_Click);
+            this.EditMenuPaste.Click += new System.EventHandler(this.miEditPaste_Click);
             // 
             // menuItem5
             // 
@@ -1024,7 +1024,7 @@ namespace ElmeTro.WorkLog
             this.pnl_Option.Controls.Add(this.btn_AlignRight);
             this.pnl_Option.Controls.Add(this.btn_outdent);
             this.pnl_Option.Controls.Add(this.btn_AlignLeft);
-            this.pnl_Option.Controls.Add(this.btn_Unlines);
+            this.pnl_Option.Controls.Add(this.btn_Underline);
             this.pnl_Option.Controls.Add(this.btn_Bold);
             this.pnl_Option.Controls.Add(this.btn_Normal);
             this.pnl_Option.Controls.Add(this.btn_Italics);
@@ -1161,16 +1161,16 @@ namespace ElmeTro.WorkLog
             this.btn_AlignLeft.UseVisualStyleBackColor = true;
             this.btn_AlignLeft.Click += new System.EventHandler(this.btn_AlignLeft_Click);
             // 
-            // btn_Unlines
+            // btn_Underline
             // 
-            this.btn_Unlines.ImageIndex = 21;
-            this.btn_Unlines.ImageList = this.MenuImageList;
-            this.btn_Unlines.Location = new System.Drawing.Point(120, 3);
-            this.btn_Unlines.Name = "btn_Unlines";
-            this.btn_Unlines.Size = new System.Drawing.Size(24, 23);
-            this.btn_Unlines.TabIndex = 6;
-            this.btn_Unlines.UseVisualStyleBackColor = true;
-            this.btn_Unlines.Click += new System.EventHandler(this.btn_Unlines_Click);
+            this.btn_Underline.ImageIndex = 21;
+            this.btn_Underline.ImageList = this.MenuImageList;
+            this.btn_Underline.Location = new System.Drawing.Point(120, 3);
+            this.btn_Underline.Name = "btn_Underline";
+            this.btn_Underline.Size = new System.Drawing.Size(24, 23);
+            this.btn_Underline.TabIndex = 6;
+            this.btn_Underline.UseVisualStyleBackColor = true;
+            this.btn_Underline.Click += new System.EventHandler(this.btn_Underline_Click);
             // 
             // btn_Bold
             // 
@@ -1257,29 +1257,29 @@ namespace ElmeTro.WorkLog
             this.dgts_Tasksub.AlternatingBackColor = System.Drawing.Color.MistyRose;
             this.dgts_Tasksub.DataGrid = this.dg_TaskSub;
             this.dgts_Tasksub.GridColumnStyles.AddRange(new System.Windows.Forms.DataGridColumnStyle[] {
-            this.dgtc_TaskSub,
-            this.dgtc_TaskContent,
+            this.dgtc_TaskSubCaption,
+            this.dgtc_TaskSubContent,
             this.dgtc_TaskSubRes,
             this.dgtc_TaskSpanTime,
-            this.dgtc_TaskSubDaie});
+            this.dgtc_TaskSubDate});
             this.dgts_Tasksub.HeaderForeColor = System.Drawing.SystemColors.ControlText;
             this.dgts_Tasksub.MappingName = "TaskSub";
             // 
-            // dgtc_TaskSub
+            // dgtc_TaskSubCaption
             // 
-            this.dgtc_TaskSub.Format = "";
-            this.dgtc_TaskSub.FormatInfo = null;
-            this.dgtc_TaskSub.HeaderText = "子任务";
-            this.dgtc_TaskSub.MappingName = "TaskSubCaption";
-            this.dgtc_TaskSub.Width = 75;
+            this.dgtc_TaskSubCaption.Format = "";
+            this.dgtc_TaskSubCaption.FormatInfo = null;
+            this.dgtc_TaskSubCaption.HeaderText = "子任务";
+            this.dgtc_TaskSubCaption.MappingName = "TaskSubCaption";
+            this.dgtc_TaskSubCaption.Width = 75;
             // 
-            // dgtc_TaskContent
+            // dgtc_TaskSubContent
             // 
-            this.dgtc_TaskContent.Format = "";
-            this.dgtc_TaskContent.FormatInfo = null;
-            this.dgtc_TaskContent.HeaderText = "描述";
-            this.dgtc_TaskContent.MappingName = "TaskSubContent";
-            this.dgtc_TaskContent.Width = 350;
+            this.dgtc_TaskSubContent.Format = "";
+            this.dgtc_TaskSubContent.FormatInfo = null;
+            this.dgtc_TaskSubContent.HeaderText = "描述";
+            this.dgtc_TaskSubContent.MappingName = "TaskSubContent";
+            this.dgtc_TaskSubContent.Width = 350;
             // 
             // dgtc_TaskSubRes
             // 
@@ -1297,18 +1297,18 @@ namespace ElmeTro.WorkLog
             this.dgtc_TaskSpanTime.MappingName = "TaskSpanTime";
             this.dgtc_TaskSpanTime.Width = 30;
             // 
-            // dgtc_TaskSubDaie
+            // dgtc_TaskSubDate
             // 
-            this.dgtc_TaskSubDaie.Format = "MM-dd HH:mm";
-            this.dgtc_TaskSubDaie.FormatInfo = null;
-            this.dgtc_TaskSubDaie.HeaderText = "日期";
-            this.dgtc_TaskSubDaie.MappingName = "TaskSubDate";
-            this.dgtc_TaskSubDaie.Width = 80;
+            this.dgtc_TaskSubDate.Format = "MM-dd HH:mm";
+            this.dgtc_TaskSubDate.FormatInfo = null;
+            this.dgtc_TaskSubDate.HeaderText = "日期";
+            this.dgtc_TaskSubDate.MappingName = "TaskSubDate";
+            this.dgtc_TaskSubDate.Width = 80;
             // 
             // gb_Option
             // 
             this.gb_Option.Controls.Add(this.btn_Add);
-            this.gb_Option.Controls.Add(this.btn_Cencle);
+            this.gb_Option.Controls.Add(this.btn_Cancel);
             this.gb_Option.Controls.Add(this.btn_Save);
             this.gb_Option.Dock = System.Windows.Forms.DockStyle.Top;
             this.gb_Option.Location = new System.Drawing.Point(0, 0);
@@ -1330,14 +1330,14 @@ namespace ElmeTro.WorkLog
             this.btn_Add.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btn_Add.Click += new System.EventHandler(this.btn_Add_Click);
             // 
-            // btn_Cencle
+            // btn_Cancel
             // 
-            this.btn_Cencle.Location = new System.Drawing.Point(93, 8);
-            this.btn_Cencle.Name = "btn_Cencle";
-            this.btn_Cencle.Size = new System.Drawing.Size(82, 23);
-            this.btn_Cencle.TabIndex = 0;
-            this.btn_Cencle.Text = "取消";
-            this.btn_Cencle.Click += new System.EventHandler(this.btn_Cencle_Click);
+            this.btn_Cancel.Location = new System.Drawing.Point(93, 8);
+            this.btn_Cancel.Name = "btn_Cancel";
+            this.btn_Cancel.Size = new System.Drawing.Size(82, 23);
+            this.btn_Cancel.TabIndex = 0;
+            this.btn_Cancel.Text = "取消";
+            this.btn_Cancel.Click += new System.EventHandler(this.btn_Cancel_Click);
             // 
             // btn_Save
             // 
@@ -1361,7 +1361,7 @@ namespace ElmeTro.WorkLog
             this.grpOption.Controls.Add(this.label5);
             this.grpOption.Controls.Add(this.txtCompleteDate);
             this.grpOption.Controls.Add(this.lblCompleteDate);
-            this.grpOption.Controls.Add(this.lblRecionDate);
+            this.grpOption.Controls.Add(this.lblReckonDate);
             this.grpOption.Controls.Add(this.label1);
             this.grpOption.Controls.Add(this.cmbTaskType);
             this.grpOption.Controls.Add(this.lblTaskType);
@@ -1480,14 +1480,14 @@ namespace ElmeTro.WorkLog
             this.lblCompleteDate.Text = "完成日期";
             this.lblCompleteDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // lblRecionDate
+            // lblReckonDate
             // 
-            this.lblRecionDate.Location = new System.Drawing.Point(6, 47);
-            this.lblRecionDate.Name = "lblRecionDate";
-            this.lblRecionDate.Size = new System.Drawing.Size(60, 15);
-            this.lblRecionDate.TabIndex = 6;
-            this.lblRecionDate.Text = "预计完成";
-            this.lblRecionDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblReckonDate.Location = new System.Drawing.Point(6, 47);
+            this.lblReckonDate.Name = "lblReckonDate";
+            this.lblReckonDate.Size = new System.Drawing.Size(60, 15);
+            this.lblReckonDate.TabIndex = 6;
+            this.lblReckonDate.Text = "预计完成";
+            this.lblReckonDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label1
             // 
@@ -1695,7 +1695,7 @@ namespace ElmeTro.WorkLog
             OfficeMenu.AddPicture(this.miEditRedo, 4);
             OfficeMenu.AddPicture(this.miEditCopy, 5);
             OfficeMenu.AddPicture(this.miEditCut, 6);            
-            OfficeMenu.AddPicture(this.miEditParse, 7);
+            OfficeMenu.AddPicture(this.miEditPaste, 7);
             OfficeMenu.AddPicture(this.miEditAll, 12);
             OfficeMenu.AddPicture(this.miToolOption, 10);
             OfficeMenu.AddPicture(this.miHelpAbout, 13);
@@ -2450,8 +2450,8 @@ namespace ElmeTro.WorkLog
 				case 5:	//Cut
 					miEditCut_Click(this,new System.EventArgs());
 					break;
-				case 6:	//Parse
-					miEditParse_Click(this,new System.EventArgs());
+				case 6:	//Paste
+					miEditPaste_Click(this,new System.EventArgs());
 					break;
                 case 7:
                     mi_Export_Click(this, null);
@@ -2522,18 +2522,18 @@ namespace ElmeTro.WorkLog
             EdtDate.CopyData(srcControl);
         }
 
-        private void miEditParse_Click(object sender, System.EventArgs e)
+        private void miEditPaste_Click(object sender, System.EventArgs e)
         {
             object srcControl = this.ActiveControl;
             OperateDate EdtDate = new OperateDate();
-            EdtDate.Pastedata(srcControl);
+            EdtDate.PasteData(srcControl);
         }
 
         private void miEditCut_Click(object sender, System.EventArgs e)
         {
             object srcControl = this.ActiveControl;
             OperateDate EdtDate = new OperateDate();
-            EdtDate.CutDate(srcControl);
+            EdtDate.CutData(srcControl);
         }
 
         private void mi_Export_Click(object sender, System.EventArgs e)
@@ -2697,7 +2697,7 @@ namespace ElmeTro.WorkLog
             dv_TaskSub.AllowNew = false;
         }
 
-        private void btn_Cencle_Click(object sender, System.EventArgs e)
+        private void btn_Cancel_Click(object sender, System.EventArgs e)
         {
             ds_TaskSub.RejectChanges();
             dv_TaskSub.AllowNew = false;
@@ -2793,7 +2793,7 @@ namespace ElmeTro.WorkLog
             }
         }
 
-        private void btn_Unlines_Click(object sender, System.EventArgs e)
+        private void btn_Underline_Click(object sender, System.EventArgs e)
         {
             if (rchContent.SelectionFont.Underline)
             {
