@@ -32,16 +32,14 @@ namespace ElmeTro.WorkLog.DAL
 		{
 			if(strDB!="")
 			{
-				string sStr=System.Configuration.ConfigurationSettings.AppSettings[strDB];
-				return sStr;
+				return System.Configuration.ConfigurationSettings.AppSettings[strDB];
 			}
 			return null;
 		}
 
 		private static string GetConnString()
 		{
-			string sStr=System.Configuration.ConfigurationSettings.AppSettings["DBConnectionString"];
-			return sStr;
+			return System.Configuration.ConfigurationSettings.AppSettings["DBConnectionString"];
 		}
 
 		#endregion
@@ -50,22 +48,17 @@ namespace ElmeTro.WorkLog.DAL
 		
 		public OleDbConnection CreateConnection()
 		{
-			string connectionString=GetConnectionString();
-			OleDbConnection m_OleConn=new OleDbConnection(connectionString);
-			return m_OleConn;
+			return new OleDbConnection(GetConnectionString());
 		}
 
 		public static OleDbConnection CreateConn()
 		{
-			string connectionString=GetConnString();
-			OleDbConnection m_OleConn=new OleDbConnection(connectionString);
-			return m_OleConn;
+			return new OleDbConnection(GetConnString());
 		}
 
 		public OleDbConnection CreateConnection(string _ConnectionString)
 		{
-			OleDbConnection m_OleConn=new OleDbConnection(_ConnectionString);
-			return m_OleConn;
+			return new OleDbConnection(_ConnectionString);
 		}
 		
 		#endregion
@@ -165,15 +158,12 @@ namespace ElmeTro.WorkLog.DAL
 			try
 			{
 				_DbConn.Open();
-				OleDbDataReader dr;
 				OleDbCommand OleCommand=new OleDbCommand(_strSql,_DbConn);
-				dr=OleCommand.ExecuteReader();
-				return dr!=null?dr:null;
+				return OleCommand.ExecuteReader();
 			}
 			catch(OleDbException ex)
 			{
-				System.Exception rest=new Exception(ex.Message);			
-				throw rest;			
+				throw new Exception(ex.Message);			
 			}
 		}
 
@@ -195,8 +185,7 @@ namespace ElmeTro.WorkLog.DAL
 			}
 			catch(OleDbException ex)
 			{
-				System.Exception rest=new Exception(ex.Message);			
-				throw rest;			
+				throw new Exception(ex.Message);			
 			}
 		}
 

@@ -87,7 +87,7 @@ namespace ElmeTro.WorkLog.DAL
                     vPlanInfo.PlanName = vReader.GetString(1);
                     vPlanInfo.PlanColor = vReader.GetString(2);
                 }
-                return !object.Equals(vPlanInfo, null) ? vPlanInfo : null;
+                return vPlanInfo;
             }
             catch (Exception ex)
             {

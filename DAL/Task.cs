@@ -149,8 +149,7 @@ namespace ElmeTro.WorkLog.DAL
                     mTaskInfo.TaskType = vDataReader.GetInt32(3);
                     mTaskInfo.TaskTypeName = vDataReader.GetString(4);
                     mTaskInfo.TaskContent = vDataReader.GetString(5);
-                    object obj = vDataReader.GetValue(6);
-                    mTaskInfo.TaskPercent = float.Parse(obj.ToString());
+                    mTaskInfo.TaskPercent = float.Parse(vDataReader.GetValue(6).ToString());
                     if (!vDataReader.IsDBNull(7))
                         mTaskInfo.Res = vDataReader.GetString(7);
                     mTaskInfo.TaskReckonDate = vDataReader.GetDateTime(8);

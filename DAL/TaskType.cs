@@ -186,7 +186,6 @@ namespace ElmeTro.WorkLog.DAL
                 vHelper = new DbHelper();
                 vConn = vHelper.CreateConnection();
                 OleDbDataReader vReader = vHelper.ExecuteReader(vSQL,vConn);
-                int vCount = this.GetCount();
                 TaskTypeInfo vTaskTypeInfo = new TaskTypeInfo();
                 while (vReader.Read())
                 {

@@ -1957,7 +1957,7 @@ namespace ElmeTro.WorkLog
                 {
                     DateTime dto = DateTime.Parse(txtCompleteDate.Text);
                     int CompareTo = m_Now.CompareTo(dto);
-                    if (CompareTo >= 0 && this.txtTaskPercent.Text.ToString() != "100")
+                    if (CompareTo >= 0 && this.txtTaskPercent.Text != "100")
                     {
                         return "提醒时间不能小于当前时间！";
                     }
@@ -1986,7 +1986,7 @@ namespace ElmeTro.WorkLog
 			ti.TaskNo = int.Parse(lbltaskNO.Text);			
 			ti.TaskDate = monthcal.SelectionStart;
 			ti.Date = DateTime.Parse(txtDate.Text);
-			ti.TaskCaption = txtCaption.Text.ToString();
+			ti.TaskCaption = txtCaption.Text;
             ti.TaskContent = SaveContent(ti.Date.ToString("yyyyMMdd") + ti.TaskCaption + ".rtf");
             if (ti.TaskContent.Length == 0)
             {
@@ -1994,11 +1994,11 @@ namespace ElmeTro.WorkLog
             }
 			ti.TaskPercent = (float.Parse(this.txtTaskPercent.Text) / 100);
 			ti.TaskType = int.Parse(this.cmbTaskType.SelectedValue.ToString())  ;
-			ti.Res = txtRes.Text.ToString()  ;
+			ti.Res = txtRes.Text  ;
 			ti.TaskReckonDate = this.dtpReckonDate.Value;
 			if (this.txtCompleteDate.Text.Length > 0)
 			{            
-				ti.TaskCompleteDate = DateTime.Parse(this.txtCompleteDate.Text.ToString())  ;
+				ti.TaskCompleteDate = DateTime.Parse(this.txtCompleteDate.Text)  ;
 			}
 			ti.IsAlarm = this.chkAlarm.Checked  ;
 			ti.IsDay = this.chkDay.Checked  ;
@@ -2032,15 +2032,13 @@ namespace ElmeTro.WorkLog
 		private IList <DateTime> GetAllTaskDate()
 		{
 			ITask ist = new Task();
-			IList <DateTime> TaskDataList = ist.GetDates();
-			return TaskDataList ;
+			return ist.GetDates();
 		}
 
 		private IList <TaskInfo> GetTasksByDay(DateTime _dt)
 		{
 			ITask ist = new Task();			
-			IList <TaskInfo> TaskList = ist.GetTasksByDay(_dt);
-			return TaskList;
+			return ist.GetTasksByDay(_dt);
         }
 
         private void InitMedia()
@@ -2166,7 +2164,6 @@ namespace ElmeTro.WorkLog
 				return;
 			}
 			ltvTask.Items.Clear();  //清除原来的数据 
-			int Count = 0;			
 			foreach (TaskInfo ti in _TaskList)
 			{
                 ListViewItem LtvTask = new ListViewItem(ti.TaskNo.ToString());
@@ -2189,7 +2186,6 @@ namespace ElmeTro.WorkLog
 						TaskAlarmList.Add(ti);
 					}
 				}
-				Count ++;
 			}
         }
 
@@ -2206,7 +2202,7 @@ namespace ElmeTro.WorkLog
                 lbltaskNO.Text = m_Task.TaskNo.ToString();
                 txtCaption.Text = m_Task.TaskCaption;
                 txtCaption.ForeColor = Color.Blue;
-                txtDate.Text = m_Task.Date.ToString("");
+                txtDate.Text = m_Task.Date.ToString();
                 txtTaskPercent.Text = m_Task.TaskPercent.ToString();
                 cmbTaskType.SelectedValue = m_Task.TaskType;
                 txtRes.Text = _Task.Res;
@@ -2328,8 +2324,7 @@ namespace ElmeTro.WorkLog
             DialogResult dr;
             foreach (TaskInfo ti in TaskAlarmList)
             {
-                DateTime Now = DateTime.Now;
-                if (Now >= ti.TaskCompleteDate)
+                if (DateTime.Now >= ti.TaskCompleteDate)
                 {
                     SoundPlay(10);
                     dr = MessageBox.Show("[" + ti.TaskTypeName + "] " + ti.TaskCaption + ",是否5分钟后再提示?", "任务提醒 -- WorkLog", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question);
@@ -2416,8 +2411,7 @@ namespace ElmeTro.WorkLog
 
 		private void LogToolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
-			string Tmpstr = e.Button.Tag.ToString();
-			switch(int.Parse(Tmpstr))
+			switch(int.Parse(e.Button.Tag.ToString()))
 			{                              
 				case 0:   //New Task
 					ClearTaskInfo();
