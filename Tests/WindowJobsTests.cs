@@ -183,14 +183,14 @@ namespace ElmeTro.WorkLog.Tests
         {
             using (MainForm vMain = new MainForm())
             {
-                vMain.Click("notifyIcon1_DoubleClick");
+                vMain.Click("notifyTask_DoubleClick");
                 Assert.False(vMain.Form.Visible);
-                vMain.Click("notifyIcon1_DoubleClick");
+                vMain.Click("notifyTask_DoubleClick");
                 Assert.True(vMain.Form.Visible);
                 vMain.Form.Close();
                 Assert.False(vMain.Form.Visible);
                 Assert.False(vMain.Form.IsDisposed);
-                string vMessage = MainForm.Answer(delegate { vMain.Get<MenuItem>("menuItem1").PerformClick(); }, MainForm.Press(DialogResult.Cancel));
+                string vMessage = MainForm.Answer(delegate { vMain.Get<MenuItem>("AppMenuExit").PerformClick(); }, MainForm.Press(DialogResult.Cancel));
                 Assert.Equal(ExitPrompt, vMessage);
                 Assert.False(vMain.Form.IsDisposed);
             }

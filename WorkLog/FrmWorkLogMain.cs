@@ -99,7 +99,7 @@ namespace ElmeTro.WorkLog
         private System.Windows.Forms.Label lblCompleteDate;
         private System.Windows.Forms.NotifyIcon notifyTask;
         private System.Windows.Forms.ContextMenu AppMenu;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem AppMenuExit;
         private System.Timers.Timer TaskTimer;
         private System.Windows.Forms.Panel panelTask;
         private System.Windows.Forms.Panel panelMain;
@@ -307,7 +307,7 @@ namespace ElmeTro.WorkLog
             this.lblCaption = new System.Windows.Forms.Label();
             this.notifyTask = new System.Windows.Forms.NotifyIcon(this.components);
             this.AppMenu = new System.Windows.Forms.ContextMenu();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.AppMenuExit = new System.Windows.Forms.MenuItem();
             this.TaskTimer = new System.Timers.Timer();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.font_Dialog = new System.Windows.Forms.FontDialog();
@@ -402,7 +402,7 @@ namespace ElmeTro.WorkLog
             // 
             this.miFileExit.Index = 7;
             this.miFileExit.Text = "退出(&X)";
-            this.miFileExit.Click += new System.EventHandler(this.menuItem1_Click);
+            this.miFileExit.Click += new System.EventHandler(this.AppMenuExit_Click);
             // 
             // miEdit
             // 
@@ -1580,18 +1580,18 @@ namespace ElmeTro.WorkLog
             this.notifyTask.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyTask.Icon")));
             this.notifyTask.Text = "WorkLog 1.0";
             this.notifyTask.Visible = true;
-            this.notifyTask.DoubleClick += new System.EventHandler(this.notifyIcon1_DoubleClick);
+            this.notifyTask.DoubleClick += new System.EventHandler(this.notifyTask_DoubleClick);
             // 
             // AppMenu
             // 
             this.AppMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem1});
+            this.AppMenuExit});
             // 
-            // menuItem1
+            // AppMenuExit
             // 
-            this.menuItem1.Index = 0;
-            this.menuItem1.Text = "退出WorkLog(&X)";
-            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+            this.AppMenuExit.Index = 0;
+            this.AppMenuExit.Text = "退出WorkLog(&X)";
+            this.AppMenuExit.Click += new System.EventHandler(this.AppMenuExit_Click);
             // 
             // TaskTimer
             // 
@@ -2498,7 +2498,7 @@ namespace ElmeTro.WorkLog
 			Fts.Show();
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void AppMenuExit_Click(object sender, System.EventArgs e)
 		{
 			DialogResult dr;
 			dr = MessageBox.Show("如果现在退出，有些任务将无法执行，是否退出？","WorkLog 1.0 -- ElmeTro",MessageBoxButtons.OKCancel,System.Windows.Forms.MessageBoxIcon.Question);
@@ -2625,7 +2625,7 @@ namespace ElmeTro.WorkLog
             }
 		}
 
-        private void notifyIcon1_DoubleClick(object sender, System.EventArgs e)
+        private void notifyTask_DoubleClick(object sender, System.EventArgs e)
         {
             if (this.Visible)
             {
