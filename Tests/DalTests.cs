@@ -1,4 +1,4 @@
-// DAL 的测试 (JOBS 21-25): 经 IDAL 接口调用, 每个测试用新的数据库
+// DAL 的测试: 经 IDAL 接口调用, 每个测试用新的数据库
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,4 @@
-// 主窗口的测试 (JOBS 1-10): FrmWorkLogMain 如 Main 所建, 每个测试用新的数据库
+// 主窗口的测试: FrmWorkLogMain 如 Main 所建, 每个测试用新的数据库
 using System;
 using System.Collections.Generic;
 using System.Data;
