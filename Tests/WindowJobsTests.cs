@@ -101,6 +101,8 @@ namespace ElmeTro.WorkLog.Tests
                 Assert.Equal("操作成功,文件保存至\n" + vFile, vMessage);
                 Assert.Equal(new string[] { "导出", "2026-03-05", "纸", "", "line one", "line two", "" }, File.ReadAllLines(vFile));
 
+                // Mono 的文件对话框优先用存在的 InitialDirectory, 不用 ~/.mono/mwf_config 记住的 (可能已删除的) 文件夹
+                vMain.Get<OpenFileDialog>("openFileDialog1").InitialDirectory = Directory.GetCurrentDirectory();
                 MainForm.Answer(delegate { vMain.Toolbar("toolBarImport"); }, MainForm.OpenFile(Path.GetFullPath(vFile)));
                 Assert.Equal("0", vMain.Get<Label>("lbltaskNO").Text);
                 Assert.Equal("导出", vMain.Get<TextBox>("txtCaption").Text);
