@@ -1669,6 +1669,7 @@ namespace ElmeTro.WorkLog
 
         #region Private members
 		private DateTime m_Now = DateTime.Now;
+		private DateTime m_ChimeTime;  //上次报时的时间
 		private OfficeMenus OfficeMenu = new OfficeMenus();
         private System.Data.DataSet ds_TaskSub;
         private System.Data.DataView dv_TaskSub;
@@ -2007,6 +2008,7 @@ namespace ElmeTro.WorkLog
 			if (ti.IsInvalid())
 			{
 				MessageBox.Show("请检查你的输入");	
+				return;
 			}
 			if (ti.TaskNo <= 0)
 			{
@@ -2046,6 +2048,7 @@ namespace ElmeTro.WorkLog
             try
             {
                 soundPlayer = new SoundPlayer(Path.Combine("Sound", "chimes.wav"));
+                soundPlayer.Load();
             }
             catch
             {
@@ -2240,6 +2243,7 @@ namespace ElmeTro.WorkLog
                 ClearTaskInfo();
                 AddNewTask();
                 GetTaskSub(0);
+                ltvTask.Items.Clear();
                 return;
             }
             InitTaskForWorkTree(TaskList, _dt);
@@ -2313,7 +2317,7 @@ namespace ElmeTro.WorkLog
 
         private void SoundPlay(int p_Times)
         {
-            for (int i = 0; i < p_Times; i++)
+            for (int i = 0; i < p_Times && soundPlayer.IsLoadCompleted; i++)
             {
                 soundPlayer.PlaySync();
             }
@@ -2352,8 +2356,9 @@ namespace ElmeTro.WorkLog
             m_Now = DateTime.Now;
             if (m_Now.Minute == 0 || m_Now.Minute == 3)
             {
-                if (m_Now.Second < 3)
+                if (m_Now.Second < 3 && m_Now.Subtract(m_ChimeTime).TotalSeconds >= 3)
                 {
+                    m_ChimeTime = m_Now;  //同一报时只响一次
                     SoundPlay(m_Now.Hour);
                 }
             }
@@ -2365,7 +2370,7 @@ namespace ElmeTro.WorkLog
             InitMedia();
             BindOfficeMenu();
 			BindData();					
-			InitForm(m_Now,true);			
+			InitForm(m_Now.Date,true);			
 		}
 
 		private void txtTaskComplete_TextChanged(object sender, System.EventArgs e)
@@ -2765,7 +2770,7 @@ namespace ElmeTro.WorkLog
 
         private void btn_Bold_Click(object sender, System.EventArgs e)
         {
-            if (rchContent.SelectionFont.Bold)
+            if (rchContent.SelectionFont != null && rchContent.SelectionFont.Bold)
             {
                 rchContent.SelectionFont = new Font(this.Font.Name, this.Font.Size, FontStyle.Regular);
             }
@@ -2777,7 +2782,7 @@ namespace ElmeTro.WorkLog
 
         private void btn_Italics_Click(object sender, System.EventArgs e)
         {
-            if (rchContent.SelectionFont.Italic)
+            if (rchContent.SelectionFont != null && rchContent.SelectionFont.Italic)
             {
                 this.rchContent.SelectionFont = new Font(this.Font.Name, this.Font.Size, FontStyle.Regular);
             }
@@ -2789,7 +2794,7 @@ namespace ElmeTro.WorkLog
 
         private void btn_Underline_Click(object sender, System.EventArgs e)
         {
-            if (rchContent.SelectionFont.Underline)
+            if (rchContent.SelectionFont != null && rchContent.SelectionFont.Underline)
             {
                 this.rchContent.SelectionFont = new Font(this.Font.Name, this.Font.Size, FontStyle.Regular);
             }
