@@ -206,11 +206,15 @@ namespace ElmeTro.WorkLog.DAL
 				conn.Open();
 				returnInt=OleComAdap.Update(p_DataSet,p_TableName);
 				p_DataSet.Tables[p_TableName].AcceptChanges();		//修改p_DataSet中表的状态
-				conn.Close();
 			}
 			catch
 			{
 				throw new Exception("主键不能为空或主键冲突,请检查!");
+			}
+			finally
+			{
+				if(conn.State!=ConnectionState.Closed)
+					conn.Close();
 			}
 			return returnInt;
 		}

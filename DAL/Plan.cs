@@ -87,7 +87,7 @@ namespace ElmeTro.WorkLog.DAL
                     vPlanInfo.PlanName = vReader.GetString(1);
                     vPlanInfo.PlanColor = vReader.GetString(2);
                 }
-                return vPlanInfo;
+                return vPlanInfo.PlanNO > 0 ? vPlanInfo : null;
             }
             catch (Exception ex)
             {

@@ -65,7 +65,7 @@ namespace ElmeTro.WorkLog.DAL
             }
             finally
             {
-                if (vConn.State != System.Data.ConnectionState.Closed)
+                if (vConn != null && vConn.State != System.Data.ConnectionState.Closed)
                 {
                     vConn.Close();
                 }
@@ -171,7 +171,7 @@ namespace ElmeTro.WorkLog.DAL
             }
             finally
             {
-                if (vConn.State != System.Data.ConnectionState.Closed)
+                if (vConn != null && vConn.State != System.Data.ConnectionState.Closed)
                 {
                     vConn.Close();
                 }

@@ -46,7 +46,7 @@ namespace ElmeTro.WorkLog.DAL
             }
             finally
             {
-                if (vConn.State != ConnectionState.Closed)
+                if (vConn != null && vConn.State != ConnectionState.Closed)
                 {
                     vConn.Close();
                 }
