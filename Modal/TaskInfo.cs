@@ -27,7 +27,7 @@ namespace ElmeTro.WorkLog.Modal
 
         public bool IsInvalid()
         {
-            if (object.Equals(this.TaskDate, null)) {
+            if (object.Equals(this.TaskDate, DateTime.MinValue)) {
                 return true;
             }
             if (this.TaskCaption == null || this.TaskCaption.Length <= 0)
